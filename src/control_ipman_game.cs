@@ -404,7 +404,7 @@ public class control_ipman_game : MonoBehaviour
                 // Level 26 never calls win(). When its spawner's enemy_count equals max_instance
                 // it only writes a message, and it rewrites that message every frame while the two
                 // stay equal.
-                if(lvl26_spawner1.GetComponent<level_spawner>().enemy_count == lvl26_spawner1.GetComponent<level_spawner>().max_instance)
+                if(lvl26_spawner1.GetComponent<enemy_spawn>().enemy_count == lvl26_spawner1.GetComponent<enemy_spawn>().max_instance)
                 {
                 textmessage.text = "你居然能看到這個信息!保護地球靠你了!"; 
                 }

@@ -5,6 +5,11 @@ using UnityEngine;
 public class self_destroy : MonoBehaviour {
     // Start is called before the first frame update
     void Start() {
+        // hitcolor is the sprite color made fully transparent, as in control_character.
+        hitcolor = GetComponent<SpriteRenderer>().color;
+        hitcolor.a = 0;
+        normalcolor = GetComponent<SpriteRenderer>().color;
+        normalcolor.a = 1;
         StartCoroutine(destroyitself());
     }
 
