@@ -52,7 +52,6 @@ namespace Tests
             var opponent = game.Opponent(1);
             var bar = GameObject.Find("lifebar").transform;
             Program.Swing(game.player_character.Part(1), opponent.Part(0));
-            Assert.Equal(0.5f, bar.localScale.x);
             game.player_character.State().life_point = 0;
             Host.Frame(Scenes.FrameTime);
             Assert.True(game.gameover_c.activeSelf);

@@ -194,9 +194,11 @@ namespace Tests
             Assert.All(minnows, m => Assert.InRange(Math.Abs(m.transform.localScale.x), 0.5f, 0.8f));
         }
 
-        // Moves a wall onto the mover: it must turn back and face its new way.
-        static void Turns(GameObject mover, Func<float, bool> faces, bool vertical = false)
+        // Moves a wall onto the first mover of a kind: it must turn back and face its new way.
+        static void Turns<T>(Func<GameObject, float, bool> facing, bool vertical = false) where T : Component
         {
+            var mover = First<T>();
+            Func<float, bool> faces = way => facing(mover, way);
             var wall = GameObject.Find("wall").transform;
             Func<float> step = () =>
             {
@@ -221,12 +223,12 @@ namespace Tests
             fish.transform.position = new Vector3(-23.5f, -17, 0);
             fish.GetComponent<player_eat_enemy>().size = 5;
             Scenes.Run(2);
-            Turns(First<enemy_movement_1>(), dx => Math.Sign(First<enemy_movement_1>().transform.localScale.x) == Math.Sign(dx));
-            Turns(First<enemy_movement1b>(), dx => Math.Sign(First<enemy_movement1b>().transform.localScale.x) == -Math.Sign(dx));
-            Turns(First<enemy_movement_3>(), dy => true, vertical: true);
-            Turns(First<normaljetmove>(), dx => Math.Sign(First<normaljetmove>().transform.localScale.x) == Math.Sign(dx));
-            Turns(First<normalbirdmove>(), dx => First<normalbirdmove>().GetComponent<SpriteRenderer>().flipX == dx > 0);
-            Turns(First<officebirdmove>(), dx => Math.Sign(First<officebirdmove>().transform.localScale.x) == -Math.Sign(dx));
+            Turns<enemy_movement_1>((m, dx) => Math.Sign(m.transform.localScale.x) == Math.Sign(dx));
+            Turns<enemy_movement1b>((m, dx) => Math.Sign(m.transform.localScale.x) == -Math.Sign(dx));
+            Turns<enemy_movement_3>((m, dy) => true, vertical: true);
+            Turns<normaljetmove>((m, dx) => Math.Sign(m.transform.localScale.x) == Math.Sign(dx));
+            Turns<normalbirdmove>((m, dx) => m.GetComponent<SpriteRenderer>().flipX == dx > 0);
+            Turns<officebirdmove>((m, dx) => Math.Sign(m.transform.localScale.x) == -Math.Sign(dx));
         }
 
         [Fact]
