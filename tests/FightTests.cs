@@ -13,10 +13,7 @@ namespace Tests
         [Fact]
         public void Menus_lead_from_the_start_screen_to_the_chosen_level_and_character()
         {
-            Scenes.Start("fight_scene");
-            Host.Frame(Scenes.FrameTime);
-            var game = UnityEngine.Object.FindObjectOfType<control_ipman_game>();
-            game.gotolevelselect_c();
+            var game = Play.LevelSelect();
             Assert.False(game.start_c.activeSelf);
             game.gotolevel3();
             Assert.False(game.level_c.activeSelf);
@@ -427,9 +424,7 @@ namespace Tests
             foreach (var (level, character, size) in new[] { (15, 1, 11), (2, 6, 6), (15, 5, 12) })
             {
                 game.gameexit();
-                typeof(control_ipman_game).GetMethod("gotolevel" + level).Invoke(game, null);
-                typeof(control_ipman_game).GetMethod("gotoplaycanvas_character" + character).Invoke(game, null);
-                Host.Frame(Scenes.FrameTime);
+                game.Pick(level, character);
                 Assert.Equal(size, camera.orthographicSize);
             }
         }
@@ -437,10 +432,7 @@ namespace Tests
         [Fact]
         public void Characters_2_to_7_stay_hidden_unpaid()
         {
-            Scenes.Start("fight_scene");
-            Host.Frame(Scenes.FrameTime);
-            var game = UnityEngine.Object.FindObjectOfType<control_ipman_game>();
-            game.gotolevelselect_c();
+            var game = Play.LevelSelect();
             game.gotolevel1();
             Scenes.Run(0.5f);
             Assert.True(GameObject.Find("character1") != null);
@@ -450,10 +442,7 @@ namespace Tests
         [Fact]
         public void Characters_2_to_7_show_once_paid()
         {
-            Scenes.Start("fight_scene");
-            Host.Frame(Scenes.FrameTime);
-            var game = UnityEngine.Object.FindObjectOfType<control_ipman_game>();
-            game.gotolevelselect_c();
+            var game = Play.LevelSelect();
             game.gotolevel1();
             PlayerPrefs.SetInt("paid", 1);
             Host.Frame(Scenes.FrameTime);

@@ -216,13 +216,19 @@ namespace Tests
             Assert.True(faces(after));
         }
 
+        // The fish waits in a corner no patrol reaches while the spawners up to its size fill the sea.
+        static void Spawned(int level, int size, float seconds)
+        {
+            var fish = Play.Fish(level);
+            fish.transform.position = new Vector3(-23.5f, -17, 0);
+            fish.GetComponent<player_eat_enemy>().size = size;
+            Scenes.Run(seconds);
+        }
+
         [Fact]
         public void Movers_patrol_and_turn_at_walls_each_flipping_its_own_way()
         {
-            var fish = Play.Fish(2);
-            fish.transform.position = new Vector3(-23.5f, -17, 0);
-            fish.GetComponent<player_eat_enemy>().size = 5;
-            Scenes.Run(2);
+            Spawned(2, 5, 2);
             Turns<enemy_movement_1>((m, dx) => Math.Sign(m.transform.localScale.x) == Math.Sign(dx));
             Turns<enemy_movement1b>((m, dx) => Math.Sign(m.transform.localScale.x) == -Math.Sign(dx));
             Turns<enemy_movement_3>((m, dy) => true, vertical: true);
@@ -234,10 +240,7 @@ namespace Tests
         [Fact]
         public void The_shark_goes_from_spot_to_spot_and_waits_at_each()
         {
-            var fish = Play.Fish(1);
-            fish.transform.position = new Vector3(-23.5f, -17, 0);
-            fish.GetComponent<player_eat_enemy>().size = 7;
-            Scenes.Run(1);
+            Spawned(1, 7, 1);
             var shark = First<Enemy_movement_2>().transform;
             var spots = shark.GetComponent<Enemy_movement_2>().moveSpots;
             Func<Transform> at = () => spots.FirstOrDefault(s => (s.position - shark.position).magnitude < 0.01f);

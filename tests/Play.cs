@@ -9,16 +9,29 @@ namespace Tests
     // Starts the example's scenes and taps through the fight game's menus.
     static class Play
     {
-        public static control_ipman_game Fight(int level, int character = 1)
+        // The start screen's tap into level select.
+        public static control_ipman_game LevelSelect()
         {
             UnityEngine.Random.InitState(1);
             Scenes.Start("fight_scene");
             Host.Frame(Scenes.FrameTime);
             var game = Object.FindObjectOfType<control_ipman_game>();
             game.gotolevelselect_c();
+            return game;
+        }
+
+        // Taps level N, then character N.
+        public static void Pick(this control_ipman_game game, int level, int character)
+        {
             typeof(control_ipman_game).GetMethod("gotolevel" + level).Invoke(game, null);
             typeof(control_ipman_game).GetMethod("gotoplaycanvas_character" + character).Invoke(game, null);
             Host.Frame(Scenes.FrameTime);
+        }
+
+        public static control_ipman_game Fight(int level, int character = 1)
+        {
+            var game = LevelSelect();
+            game.Pick(level, character);
             return game;
         }
 
