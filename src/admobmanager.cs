@@ -36,7 +36,7 @@ public class admobmanager : MonoBehaviour
         bannerView.LoadAd(request);
 
         //start coroutine
-        StartCoroutine(selfdestroy());
+        StartCoroutine(selfdestroy(bannerView));
 
 
     }
@@ -50,10 +50,10 @@ public class admobmanager : MonoBehaviour
     /// Each RequestBanner starts its own timer, so a banner is destroyed sixty seconds after the
     /// call that created it.
     /// </summary>
-    private IEnumerator selfdestroy()
+    private IEnumerator selfdestroy(BannerView banner)
     {
         yield return new WaitForSeconds(60);
-        bannerView.Destroy();
+        banner.Destroy();
     }
 
 }

@@ -42,13 +42,12 @@ public class camera_follow : MonoBehaviour
         // The score text must hold a plain integer, or int.Parse throws every frame.
         score_int = int.Parse(scorebox.text);
 
-        // Checks repeat every frame while the size is below target, so more zoom coroutines stack
-        // up and overshoot unless a guard is added.
-        if (score_int > score1 && OrthographicCamera.orthographicSize < targetcamerasize1)
+        // Each zoom starts only at its start size, so one runs at a time and stops at its target.
+        if (score_int > score1 && OrthographicCamera.orthographicSize == defaultcamerasize)
         {
             StartCoroutine(camerazoomaway(defaultcamerasize, targetcamerasize1));
         }
-        else if (score_int > score2 && OrthographicCamera.orthographicSize < targetcamerasize2)
+        else if (score_int > score2 && OrthographicCamera.orthographicSize == targetcamerasize1)
         {
             StartCoroutine(camerazoomaway(targetcamerasize1, targetcamerasize2));
         }
@@ -57,8 +56,7 @@ public class camera_follow : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds one unit every 0.2 seconds, for example 20 to 30 in ten steps over two seconds; the
-    /// loop field i is shared by concurrent coroutines.
+    /// Adds one unit every 0.2 seconds, for example 20 to 30 in ten steps over two seconds.
     /// </summary>
     IEnumerator camerazoomaway(float startcamerasize, int endcamerasize)
     {

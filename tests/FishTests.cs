@@ -264,6 +264,7 @@ namespace Tests
             var fish = Play.Fish(1);
             var eat = fish.GetComponent<player_eat_enemy>();
             var camera = Camera.main;
+            var follow = camera.GetComponent<camera_follow>();
             Frame();
             var offset = camera.transform.position - fish.transform.position;
             Program.Steer(fish, new Vector3(10, 0, 0));
@@ -274,12 +275,11 @@ namespace Tests
             eat.size = 3;
             Chase(fish, First<enemy_movement_1>());
             Scenes.Run(2);
-            float wider = camera.orthographicSize;
-            Assert.True(wider >= 25);
+            Assert.Equal(follow.targetcamerasize1, camera.orthographicSize);
             eat.size = 6;
             Chase(fish, First<enemy_movement_1>());
-            Scenes.Run(2);
-            Assert.True(camera.orthographicSize >= 30 && camera.orthographicSize > wider);
+            Scenes.Run(3);
+            Assert.Equal(follow.targetcamerasize2, camera.orthographicSize);
         }
 
         [Fact]
@@ -380,11 +380,17 @@ namespace Tests
             Scenes.Start("level_scene");
             var ads = UnityEngine.Object.FindObjectOfType<admobmanager>();
             ads.RequestBanner();
-            Assert.True(ads.bannerView.loaded);
-            Assert.Equal(GoogleMobileAds.Api.AdPosition.Bottom, ads.bannerView.position);
-            Scenes.Run(59.5f);
-            Assert.False(ads.bannerView.destroyed);
+            var first = ads.bannerView;
+            Assert.True(first.loaded);
+            Assert.Equal(GoogleMobileAds.Api.AdPosition.Bottom, first.position);
+            Scenes.Run(30);
+            ads.RequestBanner();
+            Scenes.Run(29.5f);
+            Assert.False(first.destroyed);
             Scenes.Run(1);
+            Assert.True(first.destroyed);
+            Assert.False(ads.bannerView.destroyed);
+            Scenes.Run(30);
             Assert.True(ads.bannerView.destroyed);
 
             ads.RequestBanner();
