@@ -39,6 +39,8 @@ public class LevelControlScript : MonoBehaviour
     public bool tallbuilding=true;
     public bool rock=true;
     public bool mothership=true;
+    //set by the first youWin, so the level is won once
+    private bool haswon;
 
     // Start is called before the first frame update
     void Start()
@@ -96,8 +98,8 @@ public class LevelControlScript : MonoBehaviour
         //to see the current scene and check its respective win requirements
         switch (sceneIndex)
         {
-            // Runs every frame, so once the conditions hold youWin is called repeatedly and each
-            // call queues another Invoke.
+            // Runs every frame, so once the conditions hold youWin is called repeatedly; only the
+            // first call saves progress and queues loadNextLevel.
             case 1:
                 if (officebuilding1==false&&officebuilding2==false&& officebuilding3 ==false && playerismax== true)
                 {
@@ -139,6 +141,11 @@ public class LevelControlScript : MonoBehaviour
     }
     public void youWin()
     {
+        if (haswon == true)
+        {
+            return;
+        }
+        haswon = true;
         //if current level is higher than adding to be able to access the next level
         //progress is no longer saved once level 4 has been passed
         if (levelPassed < sceneIndex && levelPassed!=4)

@@ -13,6 +13,7 @@ public class character_body : MonoBehaviour
 
     public AudioClip fisheatenemy_sound;
     int thisisyourself = 0;
+    int thisisdead = 0;
     // Start is called before the first frame update
     void Start()
     {
@@ -23,9 +24,10 @@ public class character_body : MonoBehaviour
     void Update()
     {
         // This is checked every frame rather than on a hit, so a life_point change from anywhere
-        // also triggers dead().
-        if(character.GetComponent<control_character>().life_point <= 0)
+        // also triggers dead(). It is called once, so a single blink runs.
+        if(character.GetComponent<control_character>().life_point <= 0 && thisisdead == 0)
         {
+            thisisdead = 1;
             character.GetComponent<control_character>().dead();
         }
     }
