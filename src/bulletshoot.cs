@@ -33,7 +33,7 @@ public class bulletshoot : MonoBehaviour
         // destroyed.
         if (player != null)
         {
-            GameObject bullet = (GameObject)Instantiate(EnemyBulletGo);
+            GameObject bullet = Instantiate(EnemyBulletGo);
             bullet.transform.position = transform.position;
             //for the bullets to travel and orientate to the player
             Vector2 direction = player.transform.position - bullet.transform.position;

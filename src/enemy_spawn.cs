@@ -62,7 +62,7 @@ public class enemy_spawn : MonoBehaviour
         GameObject generate_prefab;
         float generate_size=Random.Range(size_min, size_max);
         //Instantiate enemy
-        generate_prefab=Instantiate (Enemy, generate_location, Quaternion.identity) as GameObject;
+        generate_prefab=Instantiate (Enemy, generate_location, Quaternion.identity);
         enemy_count += 1;
         //adding tag to object as _enemy
          generate_prefab.transform.tag=Enemy.name+"_enemy";

@@ -93,7 +93,7 @@ public class heart_generate : MonoBehaviour
             GameObject generate_prefab;
             float generate_size=Random.Range(size_min, size_max);
                 //Instantiate enemy
-                generate_prefab=Instantiate (Enemy1, generate_location, Quaternion.identity) as GameObject;
+                generate_prefab=Instantiate (Enemy1, generate_location, Quaternion.identity);
                 enemy_count += 1;
                 //adjust size
                 generate_prefab.transform.localScale=new Vector3(generate_size,generate_size,0);
@@ -128,7 +128,7 @@ public class heart_generate : MonoBehaviour
             GameObject generate_prefab;
             float generate_size=Random.Range(size_min, size_max);
             //Instantiate enemy
-            generate_prefab=Instantiate (Enemy2, generate_location, Quaternion.identity) as GameObject;
+            generate_prefab=Instantiate (Enemy2, generate_location, Quaternion.identity);
             enemy_count += 1;
             //adjust size
             generate_prefab.transform.localScale=new Vector3(generate_size,generate_size,0);
