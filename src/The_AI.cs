@@ -467,7 +467,6 @@ public class The_AI : MonoBehaviour
                 this.transform.localScale = new Vector3(this.transform.localScale.x * -1,this.transform.localScale.y,this.transform.localScale.z);
                 this.transform.GetChild(3).transform.localScale = new Vector3(this.transform.GetChild(3).transform.localScale.x * -1,this.transform.GetChild(3).transform.localScale.y,this.transform.GetChild(3).transform.localScale.z);
             }
-            Vector3 vec = new Vector3(1,0,0).normalized;
         } else if(attack_finished == 1 && this.transform.GetChild(0).transform.position.x > thecontrol.GetComponent<control_ipman_game>().player_character.transform.GetChild(0).gameObject.transform.position.x + this.transform.GetChild(0).GetComponent<CapsuleCollider2D>().bounds.size.x*7){
             walking = 1;
             GetComponent<control_character>().walk_stick_down();
@@ -475,7 +474,6 @@ public class The_AI : MonoBehaviour
                 this.transform.localScale = new Vector3(this.transform.localScale.x * -1,this.transform.localScale.y,this.transform.localScale.z);
                 this.transform.GetChild(3).transform.localScale = new Vector3(this.transform.GetChild(3).transform.localScale.x * -1,this.transform.GetChild(3).transform.localScale.y,this.transform.GetChild(3).transform.localScale.z);
             }
-            Vector3 vec = new Vector3(-1,0,0).normalized;
         }
         else {
             walking = 0;
