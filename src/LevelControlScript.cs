@@ -12,7 +12,7 @@ public class LevelControlScript : MonoBehaviour
     private GameObject levelSign;
     private int sceneIndex;
     private int levelPassed;
-    private string s1;
+    private string sceneName;
 
    //converting player size to int, refers to the first/second/third/1xall/2xall level. to see if the conditions are fulfilled to see if the level ends
     public int sizetarget1;
@@ -58,9 +58,9 @@ public class LevelControlScript : MonoBehaviour
 
         //for locking the unavailable lvls
         levelSign = GameObject.Find("LevelNumber");
-        s1 = SceneManager.GetActiveScene().name;
+        sceneName = SceneManager.GetActiveScene().name;
         // Scene names must end in the level digit; the switch below handles only 1 to 5.
-        sceneIndex = System.Convert.ToInt32(s1.Substring(s1.Length - 1));
+        sceneIndex = System.Convert.ToInt32(sceneName.Substring(sceneName.Length - 1));
 
         levelPassed = PlayerPrefs.GetInt("LevelPassed");
 
