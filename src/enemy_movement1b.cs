@@ -7,7 +7,7 @@ public class enemy_movement1b : MonoBehaviour
 {
     //to assign the tag for the enemy
     public string Tag;
-    private int i;
+    private int move_direction;
 
     //enemy speed
     public float enemy_move_speed = 1;
@@ -16,12 +16,12 @@ public class enemy_movement1b : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        i = Random.Range(-100, 100);
+        move_direction = Random.Range(-100, 100);
 
-        if (i == 0)
+        if (move_direction == 0)
         {
 
-            i = 1;
+            move_direction = 1;
         }
 
 
@@ -31,7 +31,7 @@ public class enemy_movement1b : MonoBehaviour
     void Update()
     {
         //movinng the enemy using transform. translate in the vector3 normalized direction
-        Vector3 direction = new Vector3(i, 0, 0).normalized;
+        Vector3 direction = new Vector3(move_direction, 0, 0).normalized;
         transform.Translate(direction * enemy_move_speed * Time.deltaTime);
 
 
@@ -61,7 +61,7 @@ public class enemy_movement1b : MonoBehaviour
         //when in contact with the objects tagged with the enemy's tag, reverse movement
         if (other.gameObject.tag.Contains(Tag))
         {
-            i = -i;
+            move_direction = -move_direction;
         }
 
 

@@ -6,7 +6,7 @@ public class enemy_movement_1 : MonoBehaviour
     //to assign the tag for the enemy
     public string Tag;
 
-    private int i;
+    private int move_direction;
 
     //enemy speed
     public float enemy_move_speed=1;
@@ -17,13 +17,13 @@ public class enemy_movement_1 : MonoBehaviour
     {
         // Picks a random sign for the direction; Range(-100, 100) excludes 100, so values run from
         // -100 to 99.
-        i = Random.Range(-100, 100);
+        move_direction = Random.Range(-100, 100);
 
-        if (i == 0)
+        if (move_direction == 0)
         {
 
             // Zero would give a zero direction vector and the enemy would never move.
-            i = 1;
+            move_direction = 1;
         }
 
 
@@ -33,7 +33,7 @@ public class enemy_movement_1 : MonoBehaviour
     void Update()
     {
         //movinng the enemy using transform. translate in the vector3 normalized direction
-        Vector3 direction = new Vector3(i, 0, 0).normalized;
+        Vector3 direction = new Vector3(move_direction, 0, 0).normalized;
         transform.Translate(direction * enemy_move_speed * Time.deltaTime);
 
 
@@ -64,7 +64,7 @@ public class enemy_movement_1 : MonoBehaviour
         if (other.gameObject.tag.Contains(Tag))
         {
             // Only the sign matters, since the direction vector is normalised.
-            i = -i;
+            move_direction = -move_direction;
         }
 
 

@@ -9,7 +9,7 @@ public class enemy_movement_3 : MonoBehaviour
     //to assign the tag for the enemy
     public string Tag;
 
-    private int i;
+    private int move_direction;
 
     //enemy speed
     public float enemy_move_speed=1;
@@ -18,12 +18,12 @@ public class enemy_movement_3 : MonoBehaviour
     void Start()
     {
         // A random sign picks up or down; zero is replaced so the enemy always moves.
-        i = Random.Range(-100, 100);
+        move_direction = Random.Range(-100, 100);
 
-        if(i==0)
+        if(move_direction==0)
         {
 
-            i = 1;
+            move_direction = 1;
         }
         
     }
@@ -32,7 +32,7 @@ public class enemy_movement_3 : MonoBehaviour
     void Update()
     {
         //movinng the enemy using transform. translate in the vector3 normalized direction
-        Vector3 direction = new Vector3(0, i, 0).normalized;
+        Vector3 direction = new Vector3(0, move_direction, 0).normalized;
         transform.Translate(direction * enemy_move_speed * Time.deltaTime);
     }
 
@@ -41,7 +41,7 @@ public class enemy_movement_3 : MonoBehaviour
         //when in contact with the objects tagged with the enemy's tag, reverse movement
         if (other.gameObject.tag.Contains(Tag))
         {
-            i = -i;
+            move_direction = -move_direction;
         }
 
 

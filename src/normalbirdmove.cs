@@ -4,7 +4,7 @@ public class normalbirdmove : MonoBehaviour
 {
     
     public string Tag;
-    private int i;
+    private int move_direction;
 
    //speed for the bird to fly
     public float enemy_move_speed = 1;
@@ -12,12 +12,12 @@ public class normalbirdmove : MonoBehaviour
     void Start()
     {
         //to produce a random direction to fly
-        i = Random.Range(-100, 100);
+        move_direction = Random.Range(-100, 100);
 
-        if (i == 0)
+        if (move_direction == 0)
         {
 
-            i = 1;
+            move_direction = 1;
         }
         //assign random speed between 5 and 8
         enemy_move_speed = Random.Range(5, 9);
@@ -27,7 +27,7 @@ public class normalbirdmove : MonoBehaviour
     void Update()
     {
         //uses translate to move the bird in the direction with normalized speed
-        Vector3 direction = new Vector3(i, 0, 0).normalized;
+        Vector3 direction = new Vector3(move_direction, 0, 0).normalized;
         // Translate moves in local space, so rotating the bird changes its path.
         transform.Translate(direction * enemy_move_speed * Time.deltaTime);
 
@@ -53,7 +53,7 @@ public class normalbirdmove : MonoBehaviour
         //if the bird hits a tagged game objects, it will turn around and go the opposite direction
         if (other.gameObject.tag.Contains(Tag))
         {
-            i = -i;
+            move_direction = -move_direction;
         }
 
 

@@ -7,7 +7,7 @@ public class normaljetmove : MonoBehaviour
 {
     
     public string Tag;
-    private int i;
+    private int move_direction;
 
     //assign speed to  the plane. this script effectively moves the plane left and right by using sprite flipping
     public float enemy_move_speed = 1;
@@ -15,12 +15,12 @@ public class normaljetmove : MonoBehaviour
     void Start()
     {
         //sets a random directional value
-        i = Random.Range(-100, 100);
+        move_direction = Random.Range(-100, 100);
 
-        if (i == 0)
+        if (move_direction == 0)
         {
 
-            i = 1;
+            move_direction = 1;
         }
         //assign speed
         enemy_move_speed = Random.Range(5, 9);
@@ -30,7 +30,7 @@ public class normaljetmove : MonoBehaviour
     void Update()
     {
         //moves the plane forward using the translate along normalized route,e.g. a route that never changes for this particular plane
-        Vector3 direction = new Vector3(i, 0, 0).normalized;
+        Vector3 direction = new Vector3(move_direction, 0, 0).normalized;
         transform.Translate(direction * enemy_move_speed * Time.deltaTime);
 
         //flips the x axis to make the plane look like its flying left and right
@@ -62,7 +62,7 @@ public class normaljetmove : MonoBehaviour
         //to allow the plane to coletween spesific tags, e.g. when it hits a cloud object which has the tag cloud, it will turn around 
         if (other.gameObject.tag.Contains(Tag))
         {
-            i = -i;
+            move_direction = -move_direction;
         }
 
 

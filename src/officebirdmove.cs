@@ -10,7 +10,7 @@ public class officebirdmove : MonoBehaviour
     public string Tag;
 
     //the direction of the bird
-    private int i;
+    private int move_direction;
 
     //enemy speed
     public float enemy_move_speed = 1;
@@ -19,12 +19,12 @@ public class officebirdmove : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        i = Random.Range(-100, 100);
+        move_direction = Random.Range(-100, 100);
 
-        if (i == 0)
+        if (move_direction == 0)
         {
 
-            i = 1;
+            move_direction = 1;
         }
 
 
@@ -35,7 +35,7 @@ public class officebirdmove : MonoBehaviour
     {
 
         //movinng the bird using transform. translate in the vector3 normalized direction to always be the same
-        Vector3 direction = new Vector3(i, 0, 0).normalized;
+        Vector3 direction = new Vector3(move_direction, 0, 0).normalized;
         transform.Translate(direction * enemy_move_speed * Time.deltaTime);
 
 
@@ -66,7 +66,7 @@ public class officebirdmove : MonoBehaviour
         if (other.gameObject.tag.Contains(Tag))
         {
             // The sign flips on every trigger, so two overlapping tagged colliders cancel out.
-            i = -i;
+            move_direction = -move_direction;
             Debug.Log("hello");
         }
 
